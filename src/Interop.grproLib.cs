@@ -95,4 +95,22 @@ namespace grproLib
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         bool LoadFromFile([In] [MarshalAs(UnmanagedType.BStr)] string PathFile);
     }
+    
+    /// <summary>Values of this project's own, not the type library's.</summary>
+    public enum GRPictureAlignment
+    {
+        TopLeft = 0,
+        Center = 1,
+    }
+    
+    public enum GRPictureSizeMode
+    {
+        Clip = 0,
+        Stretch = 1,
+    }
+    
+    public enum GRPictureTransparentMode
+    {
+        None = 0,
+    }
 }
