@@ -29,8 +29,9 @@ public class PictureTests
         File.WriteAllBytes(path, png);
         IGRPicture picture = new Picture { Fields = { ["Photo"] = png } };
         Assert.True(picture.LoadFromFile(path));
+        File.Delete(path);
         Assert.Equal(new[] { 1, 12, 10 }, new[] { picture.Type, picture.Width, picture.Height });
-        Assert.False(picture.LoadFromFile(path + "x") || picture.LoadFromField("Unknown"));
+        Assert.False(picture.LoadFromFile(path) || picture.LoadFromField("Unknown"));
         Assert.True(picture.LoadFromField("Photo"));
     }
 
